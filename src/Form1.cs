@@ -110,14 +110,14 @@ namespace BatSearch
         private void Play28_Click(object sender, EventArgs e)
         {
             SoundPlayer player28 = new SoundPlayer(FileLabel28.Text);
-            try { player28.Play(); }
+            try { player28.Load(); player28.Play(); }
             catch { MessageBox.Show("Invalid file"); }
         }
 
         private void Play40_Click(object sender, EventArgs e)
         {
             SoundPlayer player40 = new SoundPlayer(FileLabel40.Text);
-            try { player40.Play(); }
+            try { player40.Load(); player40.Play(); }
             catch { MessageBox.Show("Invalid file"); }
         }
 
