@@ -260,9 +260,9 @@ namespace BatSearch
             Directory.CreateDirectory(InsideDir);
             if (Directory.Exists(InsideDir))
             {
-                File.Copy(TheFiles28[WhichFile], InsideDir + TheFiles28[WhichFile], true);
+                File.Copy(TheFiles28[WhichFile], InsideDir + TheFiles28[WhichFile].Trim(new Char[] { '.' }), true);
                 // TheFiles40 was set by UpdateWAV for the pair now shown.
-                File.Copy(TheFiles40[0], InsideDir + TheFiles40[0], true);
+                File.Copy(TheFiles40[0], InsideDir + TheFiles40[0].Trim(new Char[] { '.' }), true);
             }
 
         }
