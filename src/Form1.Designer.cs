@@ -164,7 +164,7 @@ namespace BatSearch
             this.Controls.Add(this.FileLabel28);
             this.Controls.Add(this.Play28);
             this.Controls.Add(this.FolderButton);
-            this.DoubleBuffered = true;
+            this.DoubleBuffered = false;
             this.Name = "Form1";
             this.Text = "Bat Recorder File Search 1.02";
             this.Load += new System.EventHandler(this.Form1_Load);
