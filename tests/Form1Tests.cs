@@ -74,8 +74,14 @@ namespace BatSearch.Tests
                 }
             };
             timer.Start();
-            Get<Button>(button).PerformClick();
-            timer.Dispose();
+            try
+            {
+                Get<Button>(button).PerformClick();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             return message;
         }
 
@@ -95,13 +101,15 @@ namespace BatSearch.Tests
         {
             File.Delete(SoundFile);
             action();
-            Int64 last = -1;
-            for (Int32 i = 0; i < 20 && !(File.Exists(SoundFile) && new FileInfo(SoundFile).Length == last && last > 0); i++)
+            Int64 size = 0, last;
+            for (Int32 i = 0; i < 20; i++)
             {
-                last = File.Exists(SoundFile) ? new FileInfo(SoundFile).Length : -1;
                 Thread.Sleep(250);
+                last = size;
+                size = File.Exists(SoundFile) ? new FileInfo(SoundFile).Length : 0;
+                if (size > 0 && size == last) { break; }
             }
-            return File.Exists(SoundFile) ? File.ReadAllBytes(SoundFile) : new Byte[0];
+            return size > 0 ? File.ReadAllBytes(SoundFile) : new Byte[0];
         }
 
         [Fact]
@@ -209,7 +217,6 @@ namespace BatSearch.Tests
 
             Assert.Equal("Invalid file", Click("Play40"));
 
-            Thread.Sleep(500);
             Click("NextButton");
             Assert.Equal("2", Text("FileCountBox"));
         }
