@@ -140,6 +140,7 @@ namespace BatSearch
             // 
             // CopyButton
             // 
+            this.CopyButton.Enabled = false;
             this.CopyButton.Location = new System.Drawing.Point(775, 353);
             this.CopyButton.Name = "CopyButton";
             this.CopyButton.Size = new System.Drawing.Size(119, 63);

@@ -68,6 +68,7 @@ namespace BatSearch
                     PreviousButton.Enabled = false;
                     Play28.Enabled = false;
                     Play40.Enabled = false;
+                    CopyButton.Enabled = false;
                 }
                 else
                 {
@@ -75,6 +76,7 @@ namespace BatSearch
                     PreviousButton.Enabled = true;
                     Play28.Enabled = true;
                     Play40.Enabled = true;
+                    CopyButton.Enabled = true;
 
                     WhichFile = 0;
                     FileCountBox.Text = "1";
@@ -133,8 +135,8 @@ namespace BatSearch
                 WhichFile = 0;
             }
 
-            // A typed value past the end restarts from the first file.
-            if (WhichFile > TheFiles28.Length - 1) { WhichFile = 0; };
+            // A typed value past the end, or below 0, restarts from the first file.
+            if (WhichFile > TheFiles28.Length - 1 || WhichFile < -1) { WhichFile = 0; };
             // At the last file the index stays put and a beep sounds. Stepping never wraps.
             if (WhichFile < TheFiles28.Length - 1) { WhichFile ++; UpdateWAV(); }
             else { SystemSounds.Exclamation.Play(); }
@@ -153,7 +155,7 @@ namespace BatSearch
                 WhichFile = 0;
             }
 
-            if (WhichFile > TheFiles28.Length - 1) { WhichFile = 0; };
+            if (WhichFile > TheFiles28.Length - 1 || WhichFile < 0) { WhichFile = 0; };
             if (WhichFile > 0) { WhichFile--; UpdateWAV(); Form1_Paint(null,null); }
    
             else { SystemSounds.Exclamation.Play(); }
@@ -170,11 +172,12 @@ namespace BatSearch
             // Trimming the dots turns ".\name.wav" into "\name.wav", which joins SelectedPath into
             // a full path for the Play buttons.
             FileLabel28.Text = FolderLook.SelectedPath + TheFiles28[WhichFile].Trim(new Char[] { '.' });
-            // Skips a 46-byte header. The rest of the file must fit the 1,000,000-byte FileBuff.
+            // Skips a 46-byte header. FileBuff grows when the rest of the file doesn't fit.
             bytes = (Int32)InFile28.Length - 46;
+            if (bytes > FileBuff.Length) { FileBuff = new Byte[bytes]; }
             InFile28.Seek(46, SeekOrigin.Begin);
-            InFile.Read(FileBuff, 0, bytes);
-            InFile.Close();
+            try { InFile.Read(FileBuff, 0, bytes); }
+            finally { InFile.Close(); }
 
 
             if (bytes > 0)
@@ -219,16 +222,16 @@ namespace BatSearch
                     FileLabel40.Text = FolderLook.SelectedPath + TheFiles40[0].Trim(new Char[] { '.' });                
                     InFile40.Seek(46, SeekOrigin.Begin);
                     // The 28 trace is already drawn, so the shared buffer can be reused. This file
-                    // is read with the 28 file's byte count and drawn with the same Ratio, so both
-                    // traces share one horizontal scale.
-                    InFile40_.Read(FileBuff, 0, bytes);
+                    // is read with the 28 file's byte count, drawn as far as it holds samples, and
+                    // with the same Ratio, so both traces share one horizontal scale.
+                    Int32 bytes40 = InFile40_.Read(FileBuff, 0, bytes);
                     InFile40_.Close();
                     InFile40.Close();
 
                     Ya = (int)(FileBuff[0] / 2);
                     Xa = 5;
 
-                    for (counter = 1; counter < bytes - 47; counter++)
+                    for (counter = 1; counter < bytes40 - 47; counter++)
                     {
                         Xb = (counter * Ratio) + 5;
                         Yb = (int)(FileBuff[(int)counter] / 2);
@@ -261,8 +264,11 @@ namespace BatSearch
             if (Directory.Exists(InsideDir))
             {
                 File.Copy(TheFiles28[WhichFile], InsideDir + TheFiles28[WhichFile].Trim(new Char[] { '.' }), true);
-                // TheFiles40 was set by UpdateWAV for the pair now shown.
-                File.Copy(TheFiles40[0], InsideDir + TheFiles40[0].Trim(new Char[] { '.' }), true);
+                // TheFiles40 was set by UpdateWAV for the pair now shown, and is empty without a pair.
+                if (TheFiles40.Length > 0)
+                {
+                    File.Copy(TheFiles40[0], InsideDir + TheFiles40[0].Trim(new Char[] { '.' }), true);
+                }
             }
 
         }

@@ -139,16 +139,24 @@ namespace BatSearch.Tests
                 }
                 Assert.Equal(Color.Azure.ToArgb(), screen.GetPixel(0, 0).ToArgb());
             }
+
+            // A recording longer than the 1,000,000-byte buffer loads too.
+            Directory.CreateDirectory(Path.Combine(Folder, "long"));
+            Record(Path.Combine("long", "rec00328.wav"), 1200000, 4);
+            Get<FolderBrowserDialog>("FolderLook").SelectedPath = Path.Combine(Folder, "long");
+            Assert.Null(Click("FolderButton"));
+            Assert.Equal("Recording Length = 100 Seconds", Text("TimeLabel"));
         }
 
         [Fact]
         public void OpenFolderWithoutRecordingsSaysNoFiles()
         {
             Record("rec00140.wav", 100, 1);
+            Assert.False(Get<Button>("CopyButton").Enabled);
 
             Assert.Equal("No Files", OpenFolder());
 
-            foreach (String name in new[] { "NextButton", "PreviousButton", "Play28", "Play40" })
+            foreach (String name in new[] { "NextButton", "PreviousButton", "Play28", "Play40", "CopyButton" })
             {
                 Assert.False(Get<Button>(name).Enabled, name);
             }
@@ -242,6 +250,15 @@ namespace BatSearch.Tests
             {
                 Assert.Equal(File.ReadAllBytes(Path.Combine(Folder, name)), File.ReadAllBytes(Path.Combine(extract, name)));
             }
+
+            // Without a pair, the 28 file alone is copied.
+            Directory.Delete(extract, true);
+            File.Delete(Path.Combine(Folder, names[1]));
+            OpenFolder();
+            Click("NextButton");
+            Assert.Equal(shown, Shown());
+            Click("CopyButton");
+            Assert.Equal(new[] { shown }, Directory.GetFiles(extract).Select(Path.GetFileName));
         }
     }
 }
