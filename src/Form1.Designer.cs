@@ -49,7 +49,7 @@ namespace BatSearch
             this.FolderButton.TabIndex = 3;
             this.FolderButton.Text = "Open Folder";
             this.FolderButton.UseVisualStyleBackColor = true;
-            this.FolderButton.Click += new System.EventHandler(this.button1_Click_1);
+            this.FolderButton.Click += new System.EventHandler(this.FolderButton_Click);
             // 
             // Play28
             // 
@@ -100,7 +100,7 @@ namespace BatSearch
             this.NextButton.TabIndex = 9;
             this.NextButton.Text = "Next";
             this.NextButton.UseVisualStyleBackColor = true;
-            this.NextButton.Click += new System.EventHandler(this.button2_Click);
+            this.NextButton.Click += new System.EventHandler(this.NextButton_Click);
             // 
             // TimeLabel
             // 
@@ -120,7 +120,7 @@ namespace BatSearch
             this.PreviousButton.TabIndex = 11;
             this.PreviousButton.Text = "Previous";
             this.PreviousButton.UseVisualStyleBackColor = true;
-            this.PreviousButton.Click += new System.EventHandler(this.button3_Click);
+            this.PreviousButton.Click += new System.EventHandler(this.PreviousButton_Click);
             // 
             // DirLabel
             // 
@@ -147,7 +147,7 @@ namespace BatSearch
             this.CopyButton.TabIndex = 14;
             this.CopyButton.Text = "Copy to extract folder";
             this.CopyButton.UseVisualStyleBackColor = true;
-            this.CopyButton.Click += new System.EventHandler(this.button4_Click);
+            this.CopyButton.Click += new System.EventHandler(this.CopyButton_Click);
             // 
             // Form1
             // 

@@ -40,7 +40,7 @@ namespace BatSearch
 
 
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void FolderButton_Click(object sender, EventArgs e)
         {
             FolderButton.Enabled = false;
             NextButton.Enabled = false;
@@ -123,7 +123,7 @@ namespace BatSearch
             catch { MessageBox.Show("Invalid file"); }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void NextButton_Click(object sender, EventArgs e)
         {   //Next
             try {
             // The box is 1-based and WhichFile is 0-based. Non-numeric text resets to the first
@@ -145,7 +145,7 @@ namespace BatSearch
             Form1_Paint(null,null);
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void PreviousButton_Click(object sender, EventArgs e)
         {   //Previous
             try {
             WhichFile = Convert.ToInt32(FileCountBox.Text)-1;
@@ -256,7 +256,7 @@ namespace BatSearch
         }
 
 
-        private void button4_Click(object sender, EventArgs e)
+        private void CopyButton_Click(object sender, EventArgs e)
         {  //copy files to extract folder
 
             string InsideDir = FolderLook.SelectedPath + "\\extract";
