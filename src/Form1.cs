@@ -168,7 +168,7 @@ namespace BatSearch
             float counter, Yb, Ya, Xb, Xa, Ratio;
 
             FileStream InFile28 = new FileStream(TheFiles28[WhichFile], FileMode.Open, FileAccess.Read);
-            BinaryReader InFile = new BinaryReader(InFile28);
+            BinaryReader InReader28 = new BinaryReader(InFile28);
             // Trimming the dots turns ".\name.wav" into "\name.wav", which joins SelectedPath into
             // a full path for the Play buttons.
             FileLabel28.Text = FolderLook.SelectedPath + TheFiles28[WhichFile].Trim(new Char[] { '.' });
@@ -176,8 +176,8 @@ namespace BatSearch
             bytes = (Int32)InFile28.Length - 46;
             if (bytes > FileBuff.Length) { FileBuff = new Byte[bytes]; }
             InFile28.Seek(46, SeekOrigin.Begin);
-            try { InFile.Read(FileBuff, 0, bytes); }
-            finally { InFile.Close(); }
+            try { InReader28.Read(FileBuff, 0, bytes); }
+            finally { InReader28.Close(); }
 
 
             if (bytes > 0)
@@ -218,14 +218,14 @@ namespace BatSearch
                 if (TheFiles40.Length > 0)
                 {
                     FileStream InFile40 = new FileStream(TheFiles40[0], FileMode.Open, FileAccess.Read);
-                    BinaryReader InFile40_ = new BinaryReader(InFile40);
+                    BinaryReader InReader40 = new BinaryReader(InFile40);
                     FileLabel40.Text = FolderLook.SelectedPath + TheFiles40[0].Trim(new Char[] { '.' });                
                     InFile40.Seek(46, SeekOrigin.Begin);
                     // The 28 trace is already drawn, so the shared buffer can be reused. This file
                     // is read with the 28 file's byte count, drawn as far as it holds samples, and
                     // with the same Ratio, so both traces share one horizontal scale.
-                    Int32 bytes40 = InFile40_.Read(FileBuff, 0, bytes);
-                    InFile40_.Close();
+                    Int32 bytes40 = InReader40.Read(FileBuff, 0, bytes);
+                    InReader40.Close();
                     InFile40.Close();
 
                     Ya = (int)(FileBuff[0] / 2);
