@@ -186,7 +186,7 @@ namespace BatSearch
                 g28.Clear(Color.Azure);
 
                 // Halving a byte maps 0..255 to 0..127, which fits the 130-pixel-high bitmap.
-                Ya = (int)(FileBuff[0] / 2);
+                Ya = FileBuff[0] / 2;
                 Xa = 5;
                 // Spreads the samples across 800 pixels starting at x = 5. For example, 24000
                 // bytes give a Ratio of about 0.0333, so byte 12000 lands at x = 405.
@@ -195,7 +195,7 @@ namespace BatSearch
                 for (counter = 1; counter < bytes; counter++)
                 {
                     Xb = (counter * Ratio) + 5;
-                    Yb = (int)(FileBuff[(int)counter] / 2);
+                    Yb = FileBuff[(int)counter] / 2;
 
                     g28.DrawLine(Pens.Red, Xa, Ya, Xb, Yb);
                     Xa = Xb;
@@ -228,13 +228,13 @@ namespace BatSearch
                     InReader40.Close();
                     InFile40.Close();
 
-                    Ya = (int)(FileBuff[0] / 2);
+                    Ya = FileBuff[0] / 2;
                     Xa = 5;
 
                     for (counter = 1; counter < bytes40 - 47; counter++)
                     {
                         Xb = (counter * Ratio) + 5;
-                        Yb = (int)(FileBuff[(int)counter] / 2);
+                        Yb = FileBuff[(int)counter] / 2;
 
                         g40.DrawLine(Pens.Red, (int)Xa, (int)Ya, (int)Xb, (int)Yb);
                         Xa = Xb;
